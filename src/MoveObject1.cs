@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class MoveObject1 : MonoBehaviour
+{
+    private const float Dist = 10;
+    private bool _triggerFixUp;
+    private float _speedBand = -0.46f;
+    private void FixedUpdate()
+    {
+        if (Pause.IsTruePause)
+        {
+            return;
+        }
+        // Nudges the object up or down by 0.0001 on alternate steps, so it moves by zero over
+        // every two steps.
+        gameObject.transform.Translate(Vector3.up * (!(_triggerFixUp) ? -0.0001f : 0.0001f));
+        _triggerFixUp = !(_triggerFixUp);
+
+        // Moves along local x by this band's offset plus the player's speed. At 0.14 that is
+        // -0.46+0.14 = -0.32 per step.
+        gameObject.transform.Translate(_speedBand + MovePlayer.SpeedPlay, 0, 0);
+
+        const float distance = 10f;
+        var myRay = new Ray(transform.position + Vector3.up * 1, Vector3.left);
+        RaycastHit hitInfo;
+        // The ray starts 1 unit up and points left. A "car" within 10 units sets the offset to
+        // -0.3 for good.
+        if (Physics.Raycast(myRay, out hitInfo, distance))
+        {
+            if (hitInfo.collider.tag == "car")
+            {
+                if (hitInfo.distance < distance)
+                {
+                    _speedBand = -0.3f;
+                }
+            }
+        }
+    }
+
+    private void OnCollisionEnter(Collision myCollision)
+    {
+        if (myCollision.gameObject.tag.Contains("deleteCar") || myCollision.gameObject.tag.Contains("car"))
+        {
+            Destroy(gameObject);
+        }
+    }
+}
