@@ -28,6 +28,7 @@ public class Play
         MovePlayer.SpeedPlay = 0.14f;
         Pause.IsTruePause = false;
         Drop.IsTrueDrop = false;
+        TrueTerrain.IsTrueTerrain = false;
         Host.Start();
         _host = new Host(_screen);
     }
