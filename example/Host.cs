@@ -17,7 +17,7 @@ public class Host
     }
 
     /// <summary>
-    /// Registers the scenes and loads the "Menu" one.
+    /// Registers the scenes, then loads the "Menu" one and draws it.
     /// </summary>
     public static void Start()
     {
@@ -25,6 +25,7 @@ public class Host
         Engine.AddScene("Game", GameScene.Create);
         Engine.AddScene("Garage", GarageScene.Create);
         Engine.LoadLevel("Menu");
+        Frames(1, null);
     }
 
     public void Command(string line)

@@ -11,7 +11,7 @@ public class MenuTests
         Assert.Equal("Level: Menu\n  NewGame (-9.00, 18.50, -22.00) text \"New Game\"\n  Garage (-9.00, 17.00, -22.00) text \"Garage\"\n"
             + "  Settings (-9.00, 15.50, -22.00) text \"Settings\"\n  Exit (-9.00, 14.00, -22.00) text \"Exit\"\n"
             + "  JointScore (-14.00, 18.00, -22.00) text \"Joint\\n score\"\n  Score (-14.00, 16.50, -22.00) text \"0\"\n",
-            play.Do("run 1", "show").Replace("\r", ""));
+            play.Do("show").Replace("\r", ""));
 
         play.Do("tap Settings");
         Assert.True(Play.Shown("LangRU") && Play.Shown("Calibration") && Play.Shown("BackMenu"));
