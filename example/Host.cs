@@ -17,10 +17,13 @@ public class Host
     }
 
     /// <summary>
-    /// Registers the scenes, then loads the "Menu" one and draws it.
+    /// A phone's screen, held sideways; registers the scenes, then loads the "Menu" one and
+    /// draws it.
     /// </summary>
     public static void Start()
     {
+        Screen.width = 1280;
+        Screen.height = 720;
         Engine.AddScene("Menu", MenuScene.Create);
         Engine.AddScene("Game", GameScene.Create);
         Engine.AddScene("Garage", GarageScene.Create);
