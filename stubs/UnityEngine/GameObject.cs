@@ -83,7 +83,7 @@ namespace UnityEngine
                     clone.Attach(component.Copy());
                 }
             }
-            foreach (var child in transform.Children.ToArray())
+            foreach (var child in transform.Children)
             {
                 child.gameObject.Clone().transform.SetParent(clone.transform, false);
             }
