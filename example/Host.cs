@@ -70,7 +70,8 @@ public class Host
     }
 
     /// <summary>
-    /// A touch over the named object where it shows on screen: Began, then Stationary.
+    /// A touch over the named object where it shows on screen: Began, then Stationary, then
+    /// one frame with no touch as the finger lifts.
     /// </summary>
     private void Touch(string name, int frames)
     {
@@ -85,6 +86,7 @@ public class Host
         Frames(1, touch);
         touch.phase = TouchPhase.Stationary;
         Frames(frames - 1, touch);
+        Frames(1, null);
     }
 
     private static void Frames(int count, Touch? touch, params string[] keys)
@@ -102,8 +104,8 @@ public class Host
     }
 
     /// <summary>
-    /// The loaded level, then every object in the camera's view with its name, position, text
-    /// and material.
+    /// The loaded level, then every object in the camera's view with its name, position,
+    /// rotation (where it isn't the identity), text and material.
     /// </summary>
     private void Show()
     {
@@ -114,7 +116,9 @@ public class Host
             var renderer = o.GetComponent<Renderer>();
             if ((text != null || renderer != null || o.GetComponent<BoxCollider>() != null) && OnScreen(o))
             {
+                var turn = o.transform.rotation.ToString();
                 _out.WriteLine("  " + o.name + " " + o.transform.position
+                    + (turn != Quaternion.identity.ToString() ? " rotation " + turn : "")
                     + (text != null ? " text \"" + text.text?.Replace("\n", "\\n") + "\"" : "")
                     + (renderer != null ? " material " + renderer.material?.name : ""));
             }

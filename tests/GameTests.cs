@@ -188,7 +188,8 @@ public class GameTests
             var road = Engine.Objects.Where(o => o.GetComponent<MoveTerrain>() != null).Select(o => o.transform.position.x).OrderBy(c => c).ToArray();
             Assert.InRange(road.Length, 3, 7);
             Assert.True(road[0] - 10f < -25f && road[road.Length - 1] + 10f > 5f);
-            Assert.All(road.Zip(road.Skip(1)), pair => Assert.True(pair.Second - pair.First <= 20f));
+            // Sections 20 long: centres 20 apart meet, give or take the floats' rounding.
+            Assert.All(road.Zip(road.Skip(1)), pair => Assert.True(pair.Second - pair.First <= 20.001f));
         }
     }
 
@@ -240,7 +241,7 @@ public class GameTests
         Assert.Equal((0.14f, 0f, false), (MovePlayer.SpeedPlay, MovePlayer.Score, Pause.IsTruePause));
 
         MovePlayer.Score = 10.4f;
-        play.Do("tap Pause", "tap Menu", "run 1");
+        play.Do("tap Pause", "tap Menu");
         Assert.Equal("Menu", Application.loadedLevelName);
         Assert.Equal("166", Play.Text("Score"));
     }
@@ -257,7 +258,8 @@ public class GameTests
         Assert.True(Play.Shown("Disk3"));
         Assert.False(Play.Shown("Disk1") || Play.Shown("Disk2") || Play.Shown("Disk4"));
         var turn = GameObject.Find("Disk3").transform.localRotation;
-        play.Do("run 1");
+        Assert.Contains("Disk3 (0.00, 0.50, 0.00) rotation (-0.06, 0.70, -0.06, 0.70)", play.Do("show"));
+        Assert.Contains("Disk3 (0.00, 0.50, 0.00) rotation (-0.09, 0.70, -0.09, 0.70)", play.Do("run 1", "show"));
         Assert.Equal(turn * Quaternion.Euler(0f, 0f, -0.14f * 35.5f), GameObject.Find("Disk3").transform.localRotation);
 
         play = new Play();

@@ -24,7 +24,7 @@ public class GarageTests
         Assert.False(Play.Shown("Yes"));
         Assert.Equal(("Red", 600), (Play.Material("Body"), Score));
 
-        play.Do("tap Black", "tap Yes", "run 1");
+        play.Do("tap Black", "tap Yes");
         Assert.Equal(("Black", 100, "yes", "Black"), (Play.Material("Body"), Score, PlayerPrefs.GetString("BuyBodyBlack"), PlayerPrefs.GetString("CurrentBody")));
         Assert.Equal((" ", "500", "100"), (Play.Text("BlackInfo"), Play.Text("YellowInfo"), Play.Text("Cash")));
 
@@ -58,11 +58,11 @@ public class GarageTests
     public void UpgradesCost1000Then2000Then3000AndTheRaceUsesThem()
     {
         var play = Garage(6000);
-        play.Do("tap Upgrade", "run 1");
+        play.Do("tap Upgrade");
         Assert.Equal("1000", Play.Text("SpeedInfo"));
         foreach (var (left, next) in new[] { (5000, "2000"), (3000, "3000"), (0, " ") })
         {
-            play.Do("tap Speed", "tap Yes", "run 1");
+            play.Do("tap Speed", "tap Yes");
             Assert.Equal((left, next), (Score, Play.Text("SpeedInfo")));
         }
         Assert.Equal(3, PlayerPrefs.GetInt("SpeedLevel"));
@@ -100,7 +100,7 @@ public class GarageTests
         var file = Path.GetTempFileName();
         var play = new Play(file);
         PlayerPrefs.SetInt("Score", 1000);
-        play.Do("tap Garage", "tap Disk", "tap DiskMod2", "tap Yes", "run 1");
+        play.Do("tap Garage", "tap Disk", "tap DiskMod2", "tap Yes");
         Assert.True(Play.Shown("Disk2") && !Play.Shown("Disk1"));
         Assert.Equal((0, "Disk2", " ", "1000"), (Score, PlayerPrefs.GetString("CurrentDisk"), Play.Text("DiskMod2Info"), Play.Text("DiskMod3Info")));
         play.Do("tap DiskMod1");
@@ -120,7 +120,7 @@ public class GarageTests
     public void DragTurnsTheCarAndBackLeadsOutMenuByMenu()
     {
         var play = Garage(0);
-        play.Do("drag 30");
+        Assert.Contains("Body (0.00, -1.00, 10.00) rotation (0.00, -0.26, 0.00, 0.97) material Red", play.Do("drag 30", "show"));
         Assert.Equal(-0.5f, (GameObject.Find("Car").transform.rotation * Vector3.forward).x, 0.0001f);
         foreach (var menu in new[] { "Painting", "Upgrade", "Disk" })
         {

@@ -37,9 +37,9 @@ public class MenuTests
     {
         var file = Path.GetTempFileName();
         var play = new Play(file);
-        play.Do("tap Settings", "tap LangRU", "run 1");
+        play.Do("tap Settings", "tap LangRU");
         Assert.Equal(new[] { "Язык", "Калибровка", "Назад" }, new[] { Play.Text("LanguageLabel"), Play.Text("Calibration"), Play.Text("BackMenu") });
-        play.Do("tap LangEN", "run 1");
+        play.Do("tap LangEN");
         Assert.Equal(new[] { "Language", "Сalibration", "Back" }, new[] { Play.Text("LanguageLabel"), Play.Text("Calibration"), Play.Text("BackMenu") });
 
         play.Do("tap LangRU");
@@ -71,7 +71,7 @@ public class MenuTests
             play.Do("tap LangEN");
             Assert.Equal(press >= 15 ? 5007 : 7, PlayerPrefs.GetInt("Score"));
         }
-        play.Do("tap BackMenu", "run 1");
+        play.Do("tap BackMenu");
         Assert.Equal("5007", Play.Text("Score"));
     }
 

@@ -113,6 +113,11 @@ namespace UnityEngine
                 a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
         }
 
+        public override string ToString()
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2}, {3:F2})", x, y, z, w);
+        }
+
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {
             // v + 2w(u x v) + 2u x (u x v), with u the vector part of q.
