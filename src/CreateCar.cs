@@ -111,9 +111,9 @@ public class CreateCar : MonoBehaviour
         // 0.02 s step.
         if (_counter > ot)
         {
-            // Next has an exclusive upper bound, so a is 0 through 32 and b is 0 through 3. b
+            // Next has an exclusive upper bound, so a is 0 through 39 and b is 0 through 3. b
             // always indexes inside band.
-            var a = k.Next(0, 33);
+            var a = k.Next(0, 40);
             var b = k.Next(0, 4);
             // Each case clones one prefab at this spawner's pose and resets the gap counter. An
             // unassigned prefab field makes Instantiate throw for that case.
