@@ -132,8 +132,8 @@ public class GameTests
         Assert.All(spawned.Values, s => Assert.Equal(-60f, s.at.x));
         Assert.All(spawned.Values, s => Assert.Contains(s.at.z, new[] { -4.5f, -1.5f, 1.5f, 4.5f }));
 
-        // Every prefab comes up: 600 spawns at the top band's 27 steps each miss Car33 by
-        // chance once in four million runs.
+        // The last prefab comes up too: 600 spawns at the top band's 27 steps each miss Car33
+        // by chance once in four million runs.
         UnityEngine.Object.Destroy(GameObject.Find("Player"));
         MovePlayer.SpeedPlay = 1f;
         var names = new System.Collections.Generic.HashSet<string>();
