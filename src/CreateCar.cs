@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class CreateCar : MonoBehaviour
@@ -39,9 +38,9 @@ public class CreateCar : MonoBehaviour
     public GameObject Car33;
 
     private int _counter;
-    float ot;
+    float _spawnGap;
 
-    private int[] band = { 0, 3, 6, 9 };
+    private int[] _laneOffsets = { 0, 3, 6, 9 };
 
     static bool _ini = true;
 
@@ -62,90 +61,90 @@ public class CreateCar : MonoBehaviour
             return;
         }
 
-        // Picks the spawn gap ot from the speed band: the faster the player, the smaller ot and
+        // Picks the spawn gap from the speed band: the faster the player, the smaller the gap and
         // the denser the traffic. The bands are checked in rising order, so each one covers speed
         // from the previous bound up to its own, e.g. 0.5 falls in [0.486, 0.56) and gives 50. At
-        // 0.902 or above no branch matches and ot keeps the value from the last band reached.
+        // 0.902 or above no branch matches and the gap keeps the value from the last band reached.
         if (MovePlayer.SpeedPlay < 0.347f)
         {
-            ot = 70f;
+            _spawnGap = 70f;
         }
         else if (MovePlayer.SpeedPlay < 0.417f)
         {
-            ot = 60f;
+            _spawnGap = 60f;
         }
         else if (MovePlayer.SpeedPlay < 0.486f)
         {
-            ot = 55f;
+            _spawnGap = 55f;
         }
         else if (MovePlayer.SpeedPlay < 0.56f)
         {
-            ot = 50f;
+            _spawnGap = 50f;
         }
         else if (MovePlayer.SpeedPlay < 0.625f)
         {
-            ot = 45f;
+            _spawnGap = 45f;
         }
         else if (MovePlayer.SpeedPlay < 0.694f)
         {
-            ot = 40f;
+            _spawnGap = 40f;
         }
         else if (MovePlayer.SpeedPlay < 0.764f)
         {
-            ot = 35f;
+            _spawnGap = 35f;
         }
         else if (MovePlayer.SpeedPlay < 0.83f)
         {
-            ot = 30f;
+            _spawnGap = 30f;
         }
         else if (MovePlayer.SpeedPlay < 0.902f)
         {
-            ot = 25f;
+            _spawnGap = 25f;
         }
-        Debug.Log(ot);
+        Debug.Log(_spawnGap);
 
         // A new System.Random is created on every fixed step, seeded from the clock.
-        var k = new System.Random();
-        // The counter must pass ot, so from a reset it takes ot + 1 increments and then the spawn
-        // step. With ot = 70 that is 72 fixed steps between cars, about 1.44 s at Unity's default
-        // 0.02 s step.
-        if (_counter > ot)
+        var random = new System.Random();
+        // The counter must pass the gap, so from a reset it takes gap + 1 increments and then the
+        // spawn step. With a gap of 70 that is 72 fixed steps between cars, about 1.44 s at Unity's
+        // default 0.02 s step.
+        if (_counter > _spawnGap)
         {
-            // Next has an exclusive upper bound, so a is 0 through 39 and b is 0 through 3. b
-            // always indexes inside band.
-            var a = k.Next(0, 40);
-            var b = k.Next(0, 4);
+            // Next has an exclusive upper bound, so carIndex is 0 through 39 and lane is 0 through
+            // 3. lane always indexes inside _laneOffsets.
+            var carIndex = random.Next(0, 40);
+            var lane = random.Next(0, 4);
             // Each case clones one prefab at this spawner's pose and resets the gap counter. An
             // unassigned prefab field makes Instantiate throw for that case.
-            switch (a)
+            switch (carIndex)
             {
                 case 0:
                     {
                         var car0 = Instantiate(Car0, transform.position, transform.rotation) as GameObject;
                         // Shifts the clone along its own forward axis by 0, 3, 6 or 9 units, one
-                        // of the four spawn offsets in band.
-                        car0.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        // of the four lane offsets in _laneOffsets.
+                        car0.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 1:
                     {
                         var car1 = Instantiate(Car1, transform.position, transform.rotation) as GameObject;
-                        car1.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car1.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 2:
                     {
                         var car2 = Instantiate(Car2, transform.position, transform.rotation) as GameObject;
-                        car2.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car2.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 3:
                     {
                         var car3 = Instantiate(Car3, transform.position, transform.rotation) as GameObject;
-                        car3.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car3.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
@@ -153,70 +152,70 @@ public class CreateCar : MonoBehaviour
                     {
                         var car4 = Instantiate(Car4, transform.position, transform.rotation) as GameObject;
                         car4.transform.Rotate(Vector3.forward * 0);
-                        car4.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car4.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 5:
                     {
                         var car5 = Instantiate(Car5, transform.position, transform.rotation) as GameObject;
-                        car5.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car5.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 6:
                     {
                         var car6 = Instantiate(Car6, transform.position, transform.rotation) as GameObject;
-                        car6.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car6.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 7:
                     {
                         var car7 = Instantiate(Car7, transform.position, transform.rotation) as GameObject;
-                        car7.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car7.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 8:
                     {
                         var car8 = Instantiate(Car8, transform.position, transform.rotation) as GameObject;
-                        car8.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car8.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 9:
                     {
                         var car9 = Instantiate(Car9, transform.position, transform.rotation) as GameObject;
-                        car9.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car9.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 10:
                     {
                         var car10 = Instantiate(Car10, transform.position, transform.rotation) as GameObject;
-                        car10.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car10.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 11:
                     {
                         var car11 = Instantiate(Car11, transform.position, transform.rotation) as GameObject;
-                        car11.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car11.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 12:
                     {
                         var car12 = Instantiate(Car12, transform.position, transform.rotation) as GameObject;
-                        car12.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car12.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 13:
                     {
                         var car13 = Instantiate(Car13, transform.position, transform.rotation) as GameObject;
-                        car13.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car13.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
@@ -224,70 +223,70 @@ public class CreateCar : MonoBehaviour
                     {
                         var car14 = Instantiate(Car14, transform.position, transform.rotation) as GameObject;
                         car14.transform.Rotate(Vector3.forward * 0);
-                        car14.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car14.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 15:
                     {
                         var car15 = Instantiate(Car15, transform.position, transform.rotation) as GameObject;
-                        car15.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car15.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 16:
                     {
                         var car16 = Instantiate(Car16, transform.position, transform.rotation) as GameObject;
-                        car16.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car16.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 17:
                     {
                         var car17 = Instantiate(Car17, transform.position, transform.rotation) as GameObject;
-                        car17.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car17.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 18:
                     {
                         var car18 = Instantiate(Car18, transform.position, transform.rotation) as GameObject;
-                        car18.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car18.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 19:
                     {
                         var car19 = Instantiate(Car19, transform.position, transform.rotation) as GameObject;
-                        car19.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car19.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 20:
                     {
                         var car20 = Instantiate(Car20, transform.position, transform.rotation) as GameObject;
-                        car20.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car20.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 21:
                     {
                         var car21 = Instantiate(Car21, transform.position, transform.rotation) as GameObject;
-                        car21.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car21.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 22:
                     {
                         var car22 = Instantiate(Car22, transform.position, transform.rotation) as GameObject;
-                        car22.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car22.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 23:
                     {
                         var car23 = Instantiate(Car23, transform.position, transform.rotation) as GameObject;
-                        car23.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car23.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
@@ -295,70 +294,70 @@ public class CreateCar : MonoBehaviour
                     {
                         var car24 = Instantiate(Car24, transform.position, transform.rotation) as GameObject;
                         car24.transform.Rotate(Vector3.forward * 0);
-                        car24.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car24.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 25:
                     {
                         var car25 = Instantiate(Car25, transform.position, transform.rotation) as GameObject;
-                        car25.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car25.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 26:
                     {
                         var car26 = Instantiate(Car26, transform.position, transform.rotation) as GameObject;
-                        car26.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car26.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 27:
                     {
                         var car27 = Instantiate(Car27, transform.position, transform.rotation) as GameObject;
-                        car27.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car27.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 28:
                     {
                         var car28 = Instantiate(Car28, transform.position, transform.rotation) as GameObject;
-                        car28.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car28.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 29:
                     {
                         var car29 = Instantiate(Car29, transform.position, transform.rotation) as GameObject;
-                        car29.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car29.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 30:
                     {
                         var car30 = Instantiate(Car30, transform.position, transform.rotation) as GameObject;
-                        car30.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car30.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 31:
                     {
                         var car31 = Instantiate(Car31, transform.position, transform.rotation) as GameObject;
-                        car31.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car31.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 32:
                     {
                         var car32 = Instantiate(Car32, transform.position, transform.rotation) as GameObject;
-                        car32.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car32.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
                 case 33:
                     {
                         var car33 = Instantiate(Car33, transform.position, transform.rotation) as GameObject;
-                        car33.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                        car33.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                         _counter = 0;
                         break;
                     }
@@ -366,42 +365,42 @@ public class CreateCar : MonoBehaviour
                 {
                     var car4 = Instantiate(Car4, transform.position, transform.rotation) as GameObject;
                     car4.transform.Rotate(Vector3.forward * 0);
-                    car4.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                    car4.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                     _counter = 0;
                     break;
                 }
                 case 35:
                 {
                     var car5 = Instantiate(Car5, transform.position, transform.rotation) as GameObject;
-                    car5.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));;
+                    car5.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                     _counter = 0;
                     break;
                 }
                 case 36:
                 {
                     var car6 = Instantiate(Car6, transform.position, transform.rotation) as GameObject;
-                    car6.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                    car6.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                     _counter = 0;
                     break;
                 }
                 case 37:
                 {
                     var car7 = Instantiate(Car7, transform.position, transform.rotation) as GameObject;
-                    car7.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                    car7.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                     _counter = 0;
                     break;
                 }
                 case 38:
                 {
                     var car8 = Instantiate(Car8, transform.position, transform.rotation) as GameObject;
-                    car8.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                    car8.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                     _counter = 0;
                     break;
                 }
                 case 39:
                 {
                     var car9 = Instantiate(Car9, transform.position, transform.rotation) as GameObject;
-                    car9.transform.Translate(Vector3.forward * Convert.ToInt32(band[b]));
+                    car9.transform.Translate(Vector3.forward * _laneOffsets[lane]);
                     _counter = 0;
                     break;
                 }
