@@ -4,8 +4,7 @@ using UnityEngine;
 public class MovePlayer : MonoBehaviour
 {
     public static float Score;
-    private static float _otAcc;
-    private static float _otPlay;
+    private static float _tilt;
     private static float _calibr;
     private static float _factor;
     public static float _maxSpeed;
@@ -18,7 +17,7 @@ public class MovePlayer : MonoBehaviour
     /// </summary>
     public static float SpeedPlay = 0.14f;
 
-	private static float k=300;
+	private static float _speedUpDivisor=300;
 
 
     private void Awake()
@@ -81,8 +80,7 @@ public class MovePlayer : MonoBehaviour
         {
             return;
         }
-        _otAcc = Input.acceleration.x;
-        _otPlay = _otAcc + _calibr;
+        _tilt = Input.acceleration.x + _calibr;
         // Steering strength drops as speed rises. At 0.14: 14.46*e^(-0.459)/10 ≈ 0.91. At 1.0:
         // ≈0.054, which the clamp below raises to 0.3.
         _factor = ((float) (14.46f*Math.Exp(-0.328f*SpeedPlay*10)))/_controll;
@@ -94,17 +92,17 @@ public class MovePlayer : MonoBehaviour
 
         // At either road edge, tilt that pushes further outward is ignored, while tilt back toward
         // the centre still steers.
-        if ((transform.position.z <= -4.623f) && (_otPlay < 0f))
+        if ((transform.position.z <= -4.623f) && (_tilt < 0f))
         {
         }
-        else if ((transform.position.z >= 4.668f) && (_otPlay > 0f))
+        else if ((transform.position.z >= 4.668f) && (_tilt > 0f))
         {
         }
         else
         {
             // The sideways step scales with tilt, speed and factor. For example, 0.2*0.14*0.91 ≈
             // 0.025 per step.
-            gameObject.transform.Translate(-(_otPlay*SpeedPlay*_factor), 0f, 0f);
+            gameObject.transform.Translate(-(_tilt*SpeedPlay*_factor), 0f, 0f);
         }
 
         if (TouchScreenGame.IsTrueSpeedUp || Input.GetKey("w"))
@@ -112,7 +110,7 @@ public class MovePlayer : MonoBehaviour
             // Each step closes 1/300 of the gap to _maxSpeed, so speed approaches the cap but
             // never passes it.
             if(SpeedPlay<_maxSpeed)
-            SpeedPlay += (_maxSpeed-SpeedPlay)/k;
+            SpeedPlay += (_maxSpeed-SpeedPlay)/_speedUpDivisor;
         }
 
         if (TouchScreenGame.IsTrueSpeedDown || Input.GetKey("s"))
