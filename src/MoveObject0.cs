@@ -21,16 +21,15 @@ public class MoveObject0 : MonoBehaviour
         // speed of 0.14 that is -0.5+0.14 = -0.36 per step.
         gameObject.transform.Translate(_speedBand + MovePlayer.SpeedPlay, 0, 0);
 
-        const float distance = 10f;
         var myRay = new Ray(transform.position + Vector3.up*1, Vector3.left);
         RaycastHit hitInfo;
         // The ray starts 1 unit up and points left. Once a "car" is seen, the offset drops to -0.3
         // and is never restored.
-        if (Physics.Raycast(myRay, out hitInfo, distance))
+        if (Physics.Raycast(myRay, out hitInfo, Dist))
         {
             if (hitInfo.collider.tag == "car")
             {
-                if (hitInfo.distance < distance)
+                if (hitInfo.distance < Dist)
                 {
                     _speedBand = -0.3f;
                 }

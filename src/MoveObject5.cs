@@ -20,16 +20,15 @@ public class MoveObject5 : MonoBehaviour
         // -0.35+0.14 = -0.21 per step.
         gameObject.transform.Translate(_speedBand + MovePlayer.SpeedPlay, 0f, 0f);
 
-        const float distance = 10f;
         var myRay = new Ray(transform.position + Vector3.up * 1, Vector3.left);
         RaycastHit hitInfo;
         // The ray starts 1 unit up and points left. A "car" within 10 units sets the offset to
         // -0.3 for good.
-        if (Physics.Raycast(myRay, out hitInfo, distance))
+        if (Physics.Raycast(myRay, out hitInfo, Dist))
         {
             if (hitInfo.collider.tag == "car")
             {
-                if (hitInfo.distance < distance)
+                if (hitInfo.distance < Dist)
                 {
                     _speedBand = -0.3f;
                 }
