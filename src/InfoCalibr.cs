@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class InfoCalibr : MonoBehaviour {
 
-	string _info;
 	TextMesh _textMesh;
 	
 	
@@ -18,10 +17,7 @@ public class InfoCalibr : MonoBehaviour {
 
 	void FixedUpdate () {
 
-	    _info = null;
-		_info = Convert.ToString(PlayerPrefs.GetInt("Score"));
-
-		_textMesh.text = _info;
+		_textMesh.text = Convert.ToString(PlayerPrefs.GetInt("Score"));
 	
 	}
 }

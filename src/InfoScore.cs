@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class InfoScore : MonoBehaviour
 {
-    string _info;
     TextMesh _textMesh;
 
 
@@ -17,10 +16,7 @@ public class InfoScore : MonoBehaviour
 
     void FixedUpdate()
     {
-        _info = null;
-        _info = Convert.ToString(Math.Round(MovePlayer.Score));
-
-        _textMesh.text = _info;
+        _textMesh.text = Convert.ToString(Math.Round(MovePlayer.Score));
 
     }
 }

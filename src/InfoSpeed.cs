@@ -6,8 +6,6 @@ using UnityEngine;
 /// </summary>
 public class InfoSpeed : MonoBehaviour
 {
-    private string _info;
-
 	private TextMesh _textMesh;
 
 
@@ -19,10 +17,7 @@ public class InfoSpeed : MonoBehaviour
 	
 	void FixedUpdate () {
 		
-		_info = null;
-		_info = Convert.ToString(Math.Round(MovePlayer.SpeedPlay * 144f));
-
-		_textMesh.text = _info;
+		_textMesh.text = Convert.ToString(Math.Round(MovePlayer.SpeedPlay * 144f));
 		
 	}
 }
