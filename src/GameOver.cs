@@ -22,7 +22,6 @@ public class GameOver : MonoBehaviour
                 RaycastHit hit;
                 if (Physics.Raycast(ray, out hit, Mathf.Infinity))
                 {
-                    _nameObject = null;
                     _nameObject = hit.transform.gameObject.name;
                 }
             }

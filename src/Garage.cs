@@ -84,7 +84,6 @@ public class Garage : MonoBehaviour {
 				RaycastHit hit;
 				if(Physics.Raycast(ray, out hit, float.PositiveInfinity))
 				{
-					_nameObject = null;
 					_nameObject = hit.transform.gameObject.name;
 				}
 			}

@@ -40,7 +40,6 @@ public class Pause : MonoBehaviour
             {
                 continue;
             }
-            _nameObject = null;
             _nameObject = hitInfo.transform.gameObject.name;
         }
 

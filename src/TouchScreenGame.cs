@@ -21,10 +21,8 @@ public class TouchScreenGame : MonoBehaviour
             // one decides.
             if(touch.phase != TouchPhase.Stationary)
             {
-                touch = Input.GetTouch(i);
                 if (touch.phase != TouchPhase.Moved)
                 {
-                    touch = Input.GetTouch(i);
                     if (touch.phase != TouchPhase.Began)
                     {
                         continue;
@@ -39,7 +37,6 @@ public class TouchScreenGame : MonoBehaviour
             {
                 continue;
             }
-            _nameObject = null;
             _nameObject = hitInfo.transform.gameObject.name;
         }
 
