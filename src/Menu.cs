@@ -6,9 +6,6 @@ using UnityEngine;
 /// </summary>
 public class Menu : MonoBehaviour
 {
-    private static float _calibrProb;
-    private static float _calibr;
-    private string _nameObject;
     private GameObject _camera;
     private int _counter;
 
@@ -19,9 +16,7 @@ public class Menu : MonoBehaviour
 
     private void OnMouseDown()
     {
-        _nameObject = gameObject.name;
-
-        switch (_nameObject)
+        switch (gameObject.name)
         {
             case "NewGame":
                 Application.LoadLevel("Game");
@@ -73,9 +68,7 @@ public class Menu : MonoBehaviour
                 // The current sideways tilt is stored negated, so MovePlayer adds it back to zero
                 // out the resting pose. For example, a tilt of 0.2 saves Calibr=-0.2, and the same
                 // later tilt reads as 0.
-                _calibrProb = Input.acceleration.x;
-                _calibr = -_calibrProb;
-                PlayerPrefs.SetFloat("Calibr", _calibr);
+                PlayerPrefs.SetFloat("Calibr", -Input.acceleration.x);
                 _camera.transform.localPosition = new Vector3(-9f, 16f, -128f);
                 break;
         }
