@@ -7,11 +7,11 @@ public class WidthCorrect : MonoBehaviour
     {
         // Example: a 16:9 screen gives 1.778, so z moves by (1.778-1.25)/0.75 ≈ 0.70 of the gap to
         // Zmax. A 1.25 aspect leaves z unchanged.
-        float currentWidth = (float)Screen.width / Screen.height;
+        float aspectRatio = (float)Screen.width / Screen.height;
         float posX = transform.localPosition.x;
         float posY = transform.localPosition.y;
         float posZ = transform.localPosition.z;
         float distanceZ = Zmax - posZ;
-        transform.localPosition = new Vector3(posX, posY, (float)(posZ + (currentWidth - 1.25) * (distanceZ / 0.75)));
+        transform.localPosition = new Vector3(posX, posY, (float)(posZ + (aspectRatio - 1.25) * (distanceZ / 0.75)));
     }
 }
