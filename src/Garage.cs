@@ -21,8 +21,7 @@ public class Garage : MonoBehaviour {
 	void Start () {
 	
 		// An empty or unknown saved name leaves the material that was assigned in the scene.
-		string BodyName = PlayerPrefs.GetString ("CurrentBody");
-		switch (BodyName) {
+		switch (PlayerPrefs.GetString ("CurrentBody")) {
 		case "Red": 
 			Body.GetComponent<Renderer>().material = Red;
 			break;
@@ -37,8 +36,7 @@ public class Garage : MonoBehaviour {
 			break;
 		}
 
-		BodyName = PlayerPrefs.GetString ("CurrentDisk");
-		switch (BodyName) {
+		switch (PlayerPrefs.GetString ("CurrentDisk")) {
 		case "Disk2": 
 			GameObject.Find("Disk2").transform.localPosition = new Vector3( -21.37f, -0.02f, -1.97f);
 			break;

@@ -11,7 +11,6 @@ public class InPlayer : MonoBehaviour {
 	public GameObject Gas;
 	public GameObject Brake;
 
-	string _mat;
 	public GameObject Body;
 	
 	public Material Red;
@@ -31,10 +30,8 @@ public class InPlayer : MonoBehaviour {
 		}
 		
 
-		_mat = PlayerPrefs.GetString ("CurrentBody");
-		
 		// An unknown or missing body name leaves the scene's material untouched.
-		switch (_mat) {
+		switch (PlayerPrefs.GetString ("CurrentBody")) {
 		case "Red":
 			Body.GetComponent<Renderer>().material = Red;
 			break;
@@ -49,11 +46,9 @@ public class InPlayer : MonoBehaviour {
 			break;
 		}
 
-		_mat = PlayerPrefs.GetString ("CurrentDisk");
-		
 		// Each wheel set is shown by moving its object to a fixed local position. GameObject.Find
 		// needs the object active and named exactly.
-		switch (_mat) {
+		switch (PlayerPrefs.GetString ("CurrentDisk")) {
 		case "Disk2":
 			
 			GameObject.Find ("Disk2").transform.localPosition = new Vector3 (-21.37f, -0.02f, -1.97f);
