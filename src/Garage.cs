@@ -82,6 +82,7 @@ public class Garage : MonoBehaviour {
 				RaycastHit hit;
 				if(Physics.Raycast(ray, out hit, float.PositiveInfinity))
 				{
+					_nameObject = null;
 					_nameObject = hit.transform.gameObject.name;
 				}
 			}
